@@ -1,9 +1,7 @@
 namespace UserModule_TV
 {
-    using Amib.Threading.Internal;
     using Crestron.Logos.SplusLibrary;
     using Crestron.Logos.SplusObjects;
-    using Crestron.Logos.SplusObjects.DebuggingTypes.SSharp;
     using System;
     
     /// <summary>
