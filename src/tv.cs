@@ -47,13 +47,13 @@ namespace UserModule_TV
                 else 
                     { 
                     __context__.SourceCodeLine = 173;
-                    I = (ushort) ( 60 ) ; 
+                    I = 60 ; 
                     } 
                 
                 __context__.SourceCodeLine = 175;
                 // VALUE holds only two characters, so the level is padded to two digits ("05",
                 // "60"); a three-digit level would not fit the command.
-                MakeString ( VALUE , "{0:d2}", (object)I ) ; 
+                MakeString ( VALUE , "{0:d2}", I ) ; 
                 __context__.SourceCodeLine = 176;
                 // The command is "VOLM", the two-digit level, two spaces and a carriage return, so
                 // 45 sends "VOLM45  \r".
@@ -96,7 +96,7 @@ namespace UserModule_TV
                 } 
             
             __context__.SourceCodeLine = 189;
-            MakeString ( VALUE , "{0:d2}", (object)I ) ; 
+            MakeString ( VALUE , "{0:d2}", I ) ; 
             __context__.SourceCodeLine = 190;
             TV_TX__DOLLAR__  .UpdateValue ( "VOLM" + VALUE + "  " + "\r"  ) ; 
             __context__.SourceCodeLine = 191;
@@ -123,7 +123,7 @@ object VOL_MUTE_OnPush_2(Object __EventInfo__)
         __context__.SourceCodeLine = 198;
         TV_TX__DOLLAR__  .UpdateValue ( "VOLM00  \r"  ) ; 
         __context__.SourceCodeLine = 199;
-        TV_VOL  .Value = (ushort) ( 0 ) ; 
+        TV_VOL  .Value = 0 ; 
         
         
     }
@@ -145,7 +145,7 @@ object VOL_MUTE_OnRelease_3(Object __EventInfo__)
         
         
         __context__.SourceCodeLine = 205;
-        MakeString ( VALUE , "{0:d2}", (object)I ) ; 
+        MakeString ( VALUE , "{0:d2}", I ) ; 
         __context__.SourceCodeLine = 206;
         TV_TX__DOLLAR__  .UpdateValue ( "VOLM" + VALUE + "  " + "\r"  ) ; 
         __context__.SourceCodeLine = 207;
@@ -189,11 +189,11 @@ object OK_OnPush_5(Object __EventInfo__)
         __context__.SourceCodeLine = 220;
         // The channel is read from P_NUMBER only when OK is pressed; changes to P_NUMBER alone
         // send nothing.
-        P = (ushort) ( P_NUMBER  .UshortValue ) ; 
+        P = P_NUMBER  .UshortValue ; 
         __context__.SourceCodeLine = 221;
         // PN holds three characters, so the channel is padded to three digits: 7 becomes "007" and
         // the command is "DCCH007 \r".
-        MakeString ( PN , "{0:d3}", (object)P ) ; 
+        MakeString ( PN , "{0:d3}", P ) ; 
         __context__.SourceCodeLine = 222;
         TV_TX__DOLLAR__  .UpdateValue ( "DCCH" + PN + " " + "\r"  ) ; 
         
@@ -214,7 +214,7 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 268;
         // The starting level is set here and reported on TV_VOL, but no command goes to the TV, so
         // the set keeps its own level until the first volume press.
-        I = (ushort) ( 40 ) ; 
+        I = 40 ; 
         __context__.SourceCodeLine = 269;
         TV_VOL  .Value = (ushort) ( (I * 1092) ) ; 
         
