@@ -1,6 +1,5 @@
 namespace UserModule_TV
 {
-    using Crestron.Logos.SplusLibrary;
     using Crestron.Logos.SplusObjects;
     using System;
     
@@ -38,7 +37,7 @@ namespace UserModule_TV
                 
                 
                 __context__.SourceCodeLine = 167;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (I < 55 ))  ) ) 
+                if ( I < 55 ) 
                     { 
                     __context__.SourceCodeLine = 169;
                     I = (ushort) ( (I + 5) ) ; 
@@ -83,7 +82,7 @@ namespace UserModule_TV
             __context__.SourceCodeLine = 181;
             // Testing I > 5 before subtracting keeps the ushort from wrapping below zero; at 5 or
             // less the level goes straight to 0, so 3 becomes 0.
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (I > 5 ))  ) ) 
+            if ( I > 5 ) 
                 { 
                 __context__.SourceCodeLine = 183;
                 I = (ushort) ( (I - 5) ) ; 

@@ -193,19 +193,3 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 }
-
-namespace Crestron.Logos.SplusLibrary
-{
-    public static class Functions
-    {
-        public static bool TestForTrue(int value)
-        {
-            return value != 0;
-        }
-
-        public static int BoolToInt(bool value)
-        {
-            return value ? 1 : 0;
-        }
-    }
-}
