@@ -4,7 +4,7 @@ namespace UserModule_TV
     using System;
     
     /// <summary>
-    /// Tracks the TV volume in I (0 to 60, steps of 5) and turns panel presses into serial text
+    /// Tracks the TV volume in LEVEL (0 to 60, steps of 5) and turns panel presses into serial text
     /// commands on TV_TX$, echoing the level as a scaled analog value on TV_VOL.
     /// </summary>
     public class UserModuleClass_TV : SplusObject
@@ -23,7 +23,7 @@ namespace UserModule_TV
         private Crestron.Logos.SplusObjects.AnalogInput P_NUMBER;
         private Crestron.Logos.SplusObjects.AnalogOutput TV_VOL;
         private Crestron.Logos.SplusObjects.StringOutput TV_TX__DOLLAR__;
-        private ushort I = 0;
+        private ushort LEVEL = 0;
         private ushort P = 0;
         private CrestronString VALUE;
         private CrestronString PN;
@@ -37,22 +37,22 @@ namespace UserModule_TV
                 
                 
                 __context__.SourceCodeLine = 167;
-                if ( I < 55 ) 
+                if ( LEVEL < 55 ) 
                     { 
                     __context__.SourceCodeLine = 169;
-                    I = (ushort) ( (I + 5) ) ; 
+                    LEVEL = (ushort) ( (LEVEL + 5) ) ; 
                     } 
                 
                 else 
                     { 
                     __context__.SourceCodeLine = 173;
-                    I = 60 ; 
+                    LEVEL = 60 ; 
                     } 
                 
                 __context__.SourceCodeLine = 175;
                 // VALUE holds only two characters, so the level is padded to two digits ("05",
                 // "60"); a three-digit level would not fit the command.
-                MakeString ( VALUE , "{0:d2}", I ) ; 
+                MakeString ( VALUE , "{0:d2}", LEVEL ) ; 
                 __context__.SourceCodeLine = 176;
                 // The command is "VOLM", the two-digit level, two spaces and a carriage return, so
                 // 45 sends "VOLM45  \r".
@@ -60,8 +60,8 @@ namespace UserModule_TV
                 __context__.SourceCodeLine = 177;
                 // 1092 scales the 0..60 volume to the 0..65535 analog range: 60 * 1092 = 65520,
                 // the top step, and 40 * 1092 = 43680 at start. Changing the 60 ceiling needs a
-                // new factor, or I * 1092 overflows the ushort cast.
-                TV_VOL  .Value = (ushort) ( (I * 1092) ) ; 
+                // new factor, or LEVEL * 1092 overflows the ushort cast.
+                TV_VOL  .Value = (ushort) ( (LEVEL * 1092) ) ; 
                 
                 
             }
@@ -80,26 +80,26 @@ namespace UserModule_TV
             
             
             __context__.SourceCodeLine = 181;
-            // Testing I > 5 before subtracting keeps the ushort from wrapping below zero; at 5 or
+            // Testing LEVEL > 5 before subtracting keeps the ushort from wrapping below zero; at 5 or
             // less the level goes straight to 0, so 3 becomes 0.
-            if ( I > 5 ) 
+            if ( LEVEL > 5 ) 
                 { 
                 __context__.SourceCodeLine = 183;
-                I = (ushort) ( (I - 5) ) ; 
+                LEVEL = (ushort) ( (LEVEL - 5) ) ; 
                 } 
             
             else 
                 { 
                 __context__.SourceCodeLine = 187;
-                I = 0; 
+                LEVEL = 0; 
                 } 
             
             __context__.SourceCodeLine = 189;
-            MakeString ( VALUE , "{0:d2}", I ) ; 
+            MakeString ( VALUE , "{0:d2}", LEVEL ) ; 
             __context__.SourceCodeLine = 190;
             TV_TX__DOLLAR__  .UpdateValue ( "VOLM" + VALUE + "  " + "\r"  ) ; 
             __context__.SourceCodeLine = 191;
-            TV_VOL  .Value = (ushort) ( (I * 1092) ) ; 
+            TV_VOL  .Value = (ushort) ( (LEVEL * 1092) ) ; 
             
             
         }
@@ -144,11 +144,11 @@ object VOL_MUTE_OnRelease_3(Object __EventInfo__)
         
         
         __context__.SourceCodeLine = 205;
-        MakeString ( VALUE , "{0:d2}", I ) ; 
+        MakeString ( VALUE , "{0:d2}", LEVEL ) ; 
         __context__.SourceCodeLine = 206;
         TV_TX__DOLLAR__  .UpdateValue ( "VOLM" + VALUE + "  " + "\r"  ) ; 
         __context__.SourceCodeLine = 207;
-        TV_VOL  .Value = (ushort) ( (I * 1092) ) ; 
+        TV_VOL  .Value = (ushort) ( (LEVEL * 1092) ) ; 
         
         
     }
@@ -213,9 +213,9 @@ public override object FunctionMain (  object __obj__ )
         __context__.SourceCodeLine = 268;
         // The starting level is set here and reported on TV_VOL, but no command goes to the TV, so
         // the set keeps its own level until the first volume press.
-        I = 40 ; 
+        LEVEL = 40 ; 
         __context__.SourceCodeLine = 269;
-        TV_VOL  .Value = (ushort) ( (I * 1092) ) ; 
+        TV_VOL  .Value = (ushort) ( (LEVEL * 1092) ) ; 
         
         
     }
